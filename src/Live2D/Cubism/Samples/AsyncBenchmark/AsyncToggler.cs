@@ -1,0 +1,59 @@
+using Live2D.Cubism.Framework.Tasking;
+using UnityEngine;
+
+
+namespace Live2D.Cubism.Samples.AsyncBenchmark
+{
+    /// <summary>
+    /// Async toggler.
+    /// </summary>
+    public sealed class AsyncToggler : MonoBehaviour
+    {
+        public bool EnableAsync = true;
+
+
+        /// <summary>
+        /// The last applied state starts false. If EnableAsync is true, the first Update activates
+        /// the handler.
+        /// </summary>
+        private bool LastEnableSync
+        {
+            get;
+            set;
+        }
+            
+            
+        void Update()
+        {
+            if (EnableAsync == LastEnableSync)
+            {
+                return;
+            }
+
+
+            if (EnableAsync)
+            {
+                CubismBuiltinAsyncTaskHandler.Activate();
+            }
+            else
+            {
+                CubismBuiltinAsyncTaskHandler.Deactivate();
+            }
+
+
+            LastEnableSync = EnableAsync;
+        }
+
+
+        /// <summary>
+        /// Forcing false and rerunning Update deactivates the handler on destroy when it was
+        /// active.
+        /// </summary>
+        void OnDestroy()
+        {
+            EnableAsync = false;
+
+            Update();
+        }
+    }
+}
