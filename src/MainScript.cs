@@ -132,9 +132,9 @@ public class MainScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Not a Unity message name, so nothing here calls it automatically.
+    /// Hides the move button when the scene starts, in step with VisibleMoveButton.
     /// </summary>
-    void StartLoad()
+    void Start()
     {
         ButtonMover.SetActive(false);
     }

@@ -132,9 +132,9 @@ public class MainScriptNormal : MonoBehaviour
     }
 
     /// <summary>
-    /// Not a Unity message name, so it only runs if something calls it.
+    /// Hides the move button when the scene starts, in step with VisibleMoveButton.
     /// </summary>
-    void StartLoad()
+    void Start()
     {
         ButtonMover.SetActive(false);
     }

@@ -45,9 +45,9 @@ public class TooltipSystem : MonoBehaviour {
 		data = new List<Data>();
 		// Splits on Environment.NewLine and drops empty lines.
 		string[] tempData = localizationText.text.Split(new[] { System.Environment.NewLine }, System.StringSplitOptions.RemoveEmptyEntries);
-		// Each line is paired with the one after it, and i steps by one. Lines A, B, C give the
-		// pairs (A, B) and (B, C).
-		for (int i = 0; i < tempData.Length - 1; i += 1)
+		// Lines alternate hint and content, so i steps by two. Lines A, B, C, D give the pairs
+		// (A, B) and (C, D).
+		for (int i = 0; i < tempData.Length - 1; i += 2)
 		{
 			Data instance = new Data();
 			instance.hint = tempData[i];
