@@ -1,3 +1,5 @@
+// Example.Set wires the objects as loading a scene does.
+global using static Example;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -21,14 +23,6 @@ public abstract class Scene
     protected static T Make<T>(string name) where T : Component
     {
         return new GameObject(name).AddComponent<T>();
-    }
-
-    /// <summary>
-    /// Sets a field as the inspector does, private [SerializeField] ones too.
-    /// </summary>
-    protected static void Set(object target, string field, object value)
-    {
-        target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).SetValue(target, value);
     }
 
     protected static void Step(int frames = 1, float deltaTime = 0.02f)
