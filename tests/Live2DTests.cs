@@ -1,6 +1,7 @@
 using System;
 using Live2D.Cubism.Core;
 using Live2D.Cubism.Framework.Expression;
+using Live2D.Cubism.Framework.Motion;
 using Live2D.Cubism.Framework.Raycasting;
 using Live2D.Cubism.Framework.Tasking;
 using Live2D.Cubism.Rendering;
@@ -64,7 +65,7 @@ public class Live2DTests : Scene
     {
         var model = Make<CubismModel>("Model");
         var preview = model.gameObject.AddComponent<CubismMotionPreview>();
-        var controller = model.GetComponent<Live2D.Cubism.Framework.Motion.CubismMotionController>();
+        var controller = model.GetComponent<CubismMotionController>();
         preview.Animation = new AnimationClip { name = "Idle", length = 1 };
         Step(1, 0);
         Assert.Same(preview.Animation, controller.PlayingClip(0));

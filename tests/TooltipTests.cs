@@ -28,7 +28,7 @@ public class TooltipTests : Scene
         return tooltip;
     }
 
-    static Camera Camera()
+    static Camera MainCamera()
     {
         var camera = Make<Camera>("Camera");
         camera.transform.position = new Vector3(0, 0, -10);
@@ -47,7 +47,7 @@ public class TooltipTests : Scene
     public void TooltipShowsOnTheSecondFrameOverABodyAndHidesWhenThePointerLeaves()
     {
         var tooltip = Tooltips(0);
-        Camera();
+        MainCamera();
         Trigger<SphereCollider>("Sun", Vector3.zero);
         Input.mousePosition = new Vector3(512, 384, 0);
         Step();
@@ -67,7 +67,7 @@ public class TooltipTests : Scene
     public void TooltipFlipsAtTheEdgesBreaksLinesAndKeepsItsLocale()
     {
         var tooltip = Tooltips(0);
-        Camera();
+        MainCamera();
         // Each panel is made over the last, at the bottom right corner, under the pointer.
         Action<string> panel = key => Trigger<RectTransform>(key, new Vector3(1000, 20, 0)).sizeDelta = new Vector2(100, 100);
         Input.mousePosition = new Vector3(1000, 20, 0);
@@ -99,7 +99,7 @@ public class TooltipTests : Scene
     public void TooltipIn2DModeUsesBoxColliders()
     {
         var tooltip = Tooltips(1);
-        Camera().orthographic = true;
+        MainCamera().orthographic = true;
         Trigger<BoxCollider2D>("Mars", new Vector3(1, 1, 0));
         Input.mousePosition = new Vector3(512 + 384 / 5f, 384 + 384 / 5f, 0);
         Step(2);
@@ -132,7 +132,7 @@ public class TooltipTests : Scene
         }
 
         Tooltips(0, cameras);
-        Camera();
+        MainCamera();
         var mars = Trigger<SphereCollider>("Mars", Vector3.zero);
         Input.mousePosition = new Vector3(512, 384, 0);
         Input.SetMouseButton(0, true);
