@@ -43,18 +43,12 @@ public static class Example
         var mute = menu.AddComponent<AudioMute>();
         mute.AudioSource = new GameObject("Music");
         var help = menu.AddComponent<HelpScript>();
-        var pages = new GameObject[5];
-        for (int i = 0; i < pages.Length; i++)
+        var pages = Wire(help);
+        foreach (var page in pages)
         {
-            pages[i] = new GameObject("Page " + (i + 1));
-            pages[i].SetActive(i == 0);
+            page.SetActive(page == help.pg1);
         }
 
-        help.pg1 = pages[0];
-        help.pg2 = pages[1];
-        help.pg3 = pages[2];
-        help.pg4 = pages[3];
-        help.pg5 = pages[4];
         PlayerLoop.Step(0.02f);
         help.next();
         help.next();
@@ -71,11 +65,10 @@ public static class Example
         // Scene "Game": the MainScript's objects; only the Sun's camera and panel, the plain remarks,
         // the Interface and the move button are on in the scene file.
         var main = new GameObject("Main").AddComponent<MainScript>();
-        foreach (var field in typeof(MainScript).GetFields().Where(field => field.FieldType == typeof(GameObject)))
+        var objects = Wire(main);
+        foreach (var gameObject in objects)
         {
-            var gameObject = new GameObject(field.Name);
-            gameObject.SetActive(new[] { "SunCamera", "SunInfo", "Interface", "ButtonMover" }.Contains(field.Name) || field.Name.StartsWith("Sayori") && !field.Name.EndsWith("F"));
-            field.SetValue(main, gameObject);
+            gameObject.SetActive(new[] { "SunCamera", "SunInfo", "Interface", "ButtonMover" }.Contains(gameObject.name) || gameObject.name.StartsWith("Sayori") && !gameObject.name.EndsWith("F"));
         }
 
         new GameObject("EventSystem").AddComponent<EventSystem>().gameObject.AddComponent<StandaloneModule>();
@@ -131,7 +124,6 @@ public static class Example
         Console.WriteLine("SunCamera dragged to " + main.SunCamera.transform.position + ", looking along " + main.SunCamera.transform.forward);
         foreach (var handler in new[] { "MarsChange", "InformationShow", "HideButton", "SayoriSayMars", "FreeCamera" })
         {
-            var objects = typeof(MainScript).GetFields().Where(field => field.FieldType == typeof(GameObject)).Select(field => (GameObject)field.GetValue(main)).ToArray();
             var before = objects.Select(gameObject => gameObject.activeSelf).ToArray();
             typeof(MainScript).GetMethod(handler).Invoke(main, null);
             Console.WriteLine(handler + " turned on [" + string.Join(", ", objects.Where((gameObject, i) => gameObject.activeSelf && !before[i]).Select(gameObject => gameObject.name))
@@ -161,6 +153,20 @@ public static class Example
     public static void Set(object target, string field, object value)
     {
         target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
+    }
+
+    /// <summary>
+    /// Gives each GameObject field of the script an object of the field's name, as loading a scene
+    /// does, and returns them.
+    /// </summary>
+    public static GameObject[] Wire(MonoBehaviour script)
+    {
+        return script.GetType().GetFields().Where(field => field.FieldType == typeof(GameObject)).Select(field =>
+        {
+            var gameObject = new GameObject(field.Name);
+            field.SetValue(script, gameObject);
+            return gameObject;
+        }).ToArray();
     }
 
     static void Live2DSamples()

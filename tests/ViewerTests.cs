@@ -11,20 +11,6 @@ public class ViewerTests : Scene
 {
     static readonly string[] Bodies = { "Sun", "Mercury", "Venus", "Earth", "Mars", "Jupiter", "Saturn", "Uran", "Neptune" };
 
-    /// <summary>
-    /// Gives each GameObject field of the script an object of the field's name, as the scene does,
-    /// and the way to read them back.
-    /// </summary>
-    static Func<string, GameObject> Wire(MonoBehaviour script)
-    {
-        foreach (var field in script.GetType().GetFields().Where(f => f.FieldType == typeof(GameObject)))
-        {
-            field.SetValue(script, new GameObject(field.Name));
-        }
-
-        return name => (GameObject)script.GetType().GetField(name).GetValue(script);
-    }
-
     static void Press(MonoBehaviour script, string handler)
     {
         script.GetType().GetMethod(handler).Invoke(script, null);
@@ -73,11 +59,11 @@ public class ViewerTests : Scene
     public void HelpPagesStopAtBothEnds()
     {
         var help = Make<HelpScript>("Help");
-        var page = Wire(help);
-        Func<string> shown = () => string.Join(",", Enumerable.Range(1, 5).Where(i => page("pg" + i).activeSelf));
+        var page = Wire(help).ToDictionary(gameObject => gameObject.name);
+        Func<string> shown = () => string.Join(",", Enumerable.Range(1, 5).Where(i => page["pg" + i].activeSelf));
         for (int i = 2; i <= 5; i++)
         {
-            page("pg" + i).SetActive(false);
+            page["pg" + i].SetActive(false);
         }
 
         help.back();
@@ -103,25 +89,25 @@ public class ViewerTests : Scene
 
     static void BodyViews(MonoBehaviour script)
     {
-        var wired = Wire(script);
+        var wired = Wire(script).ToDictionary(gameObject => gameObject.name);
         foreach (var body in Bodies)
         {
             Press(script, "InformationShow");
             Press(script, "HideButton");
-            wired("Sayori" + body).SetActive(false);
-            wired("Sayori" + body + "F").SetActive(true);
+            wired["Sayori" + body].SetActive(false);
+            wired["Sayori" + body + "F"].SetActive(true);
             Press(script, body == "Neptune" ? "NeptunChange" : body + "Change");
 
             foreach (var other in Bodies)
             {
-                Assert.Equal(other == body, wired(other + "Camera").activeSelf);
-                Assert.Equal(other == body, wired(other + "Info").activeSelf);
-                Assert.False(wired(other + "InfoT").activeSelf);
+                Assert.Equal(other == body, wired[other + "Camera"].activeSelf);
+                Assert.Equal(other == body, wired[other + "Info"].activeSelf);
+                Assert.False(wired[other + "InfoT"].activeSelf);
             }
 
-            Assert.False(wired("ButtonMover").activeSelf);
-            Assert.True(wired("Sayori" + body).activeSelf);
-            Assert.False(wired("Sayori" + body + "F").activeSelf);
+            Assert.False(wired["ButtonMover"].activeSelf);
+            Assert.True(wired["Sayori" + body].activeSelf);
+            Assert.False(wired["Sayori" + body + "F"].activeSelf);
         }
     }
 
@@ -129,14 +115,14 @@ public class ViewerTests : Scene
     public void LabelsToggleAndClose()
     {
         var main = Make<MainScript>("Main");
-        var wired = Wire(main);
+        var wired = Wire(main).ToDictionary(gameObject => gameObject.name);
         main.InformationShow();
-        Assert.All(Bodies, body => Assert.True(wired(body + "InfoT").activeSelf));
+        Assert.All(Bodies, body => Assert.True(wired[body + "InfoT"].activeSelf));
         main.InformationShow();
-        Assert.All(Bodies, body => Assert.False(wired(body + "InfoT").activeSelf));
+        Assert.All(Bodies, body => Assert.False(wired[body + "InfoT"].activeSelf));
         main.InformationShow();
         main.CloseInfo();
-        Assert.All(Bodies, body => Assert.False(wired(body + "InfoT").activeSelf));
+        Assert.All(Bodies, body => Assert.False(wired[body + "InfoT"].activeSelf));
     }
 
     [Fact]
@@ -144,8 +130,10 @@ public class ViewerTests : Scene
     {
         var main = Make<MainScript>("Main");
         var normal = Make<MainScriptNormal>("MainNormal");
-        var mover = Wire(main)("ButtonMover");
-        var normalMover = Wire(normal)("ButtonMover");
+        Wire(main);
+        Wire(normal);
+        var mover = main.ButtonMover;
+        var normalMover = normal.ButtonMover;
         Step();
         Assert.False(mover.activeSelf);
         Assert.False(normalMover.activeSelf);
@@ -159,14 +147,14 @@ public class ViewerTests : Scene
     public void GuideRemarksSwapToTheirFForm()
     {
         var main = Make<MainScript>("Main");
-        var wired = Wire(main);
+        var wired = Wire(main).ToDictionary(gameObject => gameObject.name);
         var handlers = new[] { "SayoriSaySun", "SayoriSayMerkury", "SayoriSayVenus", "SayoriSayEarth", "SayoriSayMars", "SayoriSayJupiter", "SayoriSaySaturn", "SayoriSayUran", "SayoriSayNeptun" };
         for (int i = 0; i < Bodies.Length; i++)
         {
-            wired("Sayori" + Bodies[i] + "F").SetActive(false);
+            wired["Sayori" + Bodies[i] + "F"].SetActive(false);
             Press(main, handlers[i]);
-            Assert.False(wired("Sayori" + Bodies[i]).activeSelf);
-            Assert.True(wired("Sayori" + Bodies[i] + "F").activeSelf);
+            Assert.False(wired["Sayori" + Bodies[i]].activeSelf);
+            Assert.True(wired["Sayori" + Bodies[i] + "F"].activeSelf);
         }
     }
 
@@ -174,7 +162,8 @@ public class ViewerTests : Scene
     public void FreeCameraTogglesTheInterface()
     {
         var main = Make<MainScript>("Main");
-        var face = Wire(main)("Interface");
+        Wire(main);
+        var face = main.Interface;
         main.FreeCamera();
         Assert.False(face.activeSelf);
         main.FreeCamera();
