@@ -4,14 +4,13 @@ using UnityEngine.UI;
 public class OptionsScr : MonoBehaviour
 {
     /// <summary>
-    /// Starts false whatever the actual screen mode is, so the first toggle always requests full
-    /// screen.
+    /// The mode last requested; each toggle starts from the actual screen mode.
     /// </summary>
     private bool isFullScreen;
 
     public void FullScreenToggle()
     {
-        isFullScreen = !isFullScreen;
+        isFullScreen = !Screen.fullScreen;
         Screen.fullScreen = isFullScreen;
     }
     

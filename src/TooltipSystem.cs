@@ -43,8 +43,8 @@ public class TooltipSystem : MonoBehaviour {
 			return;
 
 		data = new List<Data>();
-		// Splits on Environment.NewLine and drops empty lines.
-		string[] tempData = localizationText.text.Split(new[] { System.Environment.NewLine }, System.StringSplitOptions.RemoveEmptyEntries);
+		// Splits on \n, \r\n or \r, whatever platform wrote the file, and drops empty lines.
+		string[] tempData = localizationText.text.Split(new[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries);
 		// Lines alternate hint and content, so i steps by two. Lines A, B, C, D give the pairs
 		// (A, B) and (C, D).
 		for (int i = 0; i < tempData.Length - 1; i += 2)
@@ -123,8 +123,9 @@ public class TooltipSystem : MonoBehaviour {
 					SetTrigger(hit.collider.GetComponent<TooltipTrigger>());
 					print(hit.collider.GetComponent<TooltipTrigger>());
 					// Checks whether the button is held, not just pressed, so the camera switch
-					// repeats on every frame the button stays down.
-					if (Input.GetMouseButton(0))
+					// repeats on every frame the button stays down. A collider with no trigger
+					// leaves the cameras as they are.
+					if (Input.GetMouseButton(0) && hit.collider.GetComponent<TooltipTrigger>() != null)
 					{
 						// All cameras are switched off first, so at most one is active afterwards.
 						foreach(var camObj in camObjects)

@@ -87,7 +87,7 @@ public class TooltipTests : Scene
         Assert.Equal("Марс — красная планета.", tooltip.Content.text);
 
         var english = Path.Combine(AppContext.BaseDirectory, "Resources", "Tooltip", "English.txt");
-        File.WriteAllText(english, "Sun\nThe star at the centre.\n");
+        File.WriteAllText(english, "Sun\r\nThe star at the centre.\r\n");
         TooltipSystem.SwitchLocale("English");
         File.Delete(english);
         panel("Sun");
@@ -138,6 +138,13 @@ public class TooltipTests : Scene
         Input.SetMouseButton(0, true);
         Step();
         Assert.Equal(new[] { 5 }, Array.FindAll(new[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9 }, i => cameras[i].activeSelf));
+
+        // A collider with no trigger in front of the body leaves the cameras as they are.
+        var ring = Make<SphereCollider>("Ring");
+        ring.transform.position = new Vector3(0, 0, -5);
+        Step();
+        Assert.Equal(new[] { 5 }, Array.FindAll(new[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9 }, i => cameras[i].activeSelf));
+        ring.gameObject.SetActive(false);
 
         // A name the switch doesn't list leaves every camera off.
         mars.gameObject.name = "Pluto";
