@@ -16,7 +16,7 @@ namespace Live2D.Cubism.Samples.AsyncBenchmark
         /// The last applied state starts false. If EnableAsync is true, the first Update activates
         /// the handler.
         /// </summary>
-        private bool LastEnableSync
+        private bool LastEnableAsync
         {
             get;
             set;
@@ -25,7 +25,7 @@ namespace Live2D.Cubism.Samples.AsyncBenchmark
             
         void Update()
         {
-            if (EnableAsync == LastEnableSync)
+            if (EnableAsync == LastEnableAsync)
             {
                 return;
             }
@@ -41,7 +41,7 @@ namespace Live2D.Cubism.Samples.AsyncBenchmark
             }
 
 
-            LastEnableSync = EnableAsync;
+            LastEnableAsync = EnableAsync;
         }
 
 

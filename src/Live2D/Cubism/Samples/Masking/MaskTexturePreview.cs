@@ -24,12 +24,12 @@ namespace Live2D.Cubism.Samples.Masking
         {
             // Start also runs in edit mode here. There the shared material is used to avoid
             // creating an instance, while in play mode material gives a per-renderer copy.
-            var renderer = Application.isEditor && !Application.isPlaying
+            var material = Application.isEditor && !Application.isPlaying
                 ? GetComponent<Renderer>().sharedMaterial
                 : GetComponent<Renderer>().material;
 
 
-            renderer.mainTexture = MaskTexture;
+            material.mainTexture = MaskTexture;
         }
     }
 }
