@@ -44,15 +44,15 @@ public class TooltipSystem : MonoBehaviour {
 
 		data = new List<Data>();
 		// Splits on \n, \r\n or \r, whatever platform wrote the file, and drops empty lines.
-		string[] tempData = localizationText.text.Split(new[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries);
+		string[] lines = localizationText.text.Split(new[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries);
 		// Lines alternate hint and content, so i steps by two. Lines A, B, C, D give the pairs
 		// (A, B) and (C, D).
-		for (int i = 0; i < tempData.Length - 1; i += 2)
+		for (int i = 0; i < lines.Length - 1; i += 2)
 		{
 			Data instance = new Data();
-			instance.hint = tempData[i];
+			instance.hint = lines[i];
 			// A literal <br> in the content becomes a line break.
-			instance.content = tempData[i + 1].Replace("<br>", "\n");
+			instance.content = lines[i + 1].Replace("<br>", "\n");
 			data.Add(instance);
 		}
 	}
@@ -108,7 +108,7 @@ public class TooltipSystem : MonoBehaviour {
 		// UI under the pointer takes precedence over scene objects.
 		if (EventSystem.current.IsPointerOverGameObject())
 		{
-			StandaloneModule module = (EventSystem.current.currentInputModule) as StandaloneModule;
+			StandaloneModule module = EventSystem.current.currentInputModule as StandaloneModule;
 			// Requires the current input module to be a StandaloneModule. -1 is the left-mouse
 			// pointer id.
 			this.SetTrigger(module.GetPointerEventData(-1).pointerEnter.GetComponent<TooltipTrigger>());
@@ -134,12 +134,12 @@ public class TooltipSystem : MonoBehaviour {
 						}
 						// ToString gives "<name> (TooltipTrigger)", so this leaves the GameObject
 						// name.
-						string tag = hit.collider.GetComponent<TooltipTrigger>().ToString().Replace(" (TooltipTrigger)", "").Trim();
-						print(tag.ToLower());
+						string objectName = hit.collider.GetComponent<TooltipTrigger>().ToString().Replace(" (TooltipTrigger)", "").Trim();
+						print(objectName.ToLower());
 						
 						// The order of camObjects must match these indices. A name that is not
 						// listed leaves every camera off.
-						switch (tag.ToLower())
+						switch (objectName.ToLower())
 						{
 							case "sun": camObjects[0].SetActive(true);
 								break;
