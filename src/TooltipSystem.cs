@@ -109,9 +109,8 @@ public class TooltipSystem : MonoBehaviour {
 		if (EventSystem.current.IsPointerOverGameObject())
 		{
 			StandaloneModule module = EventSystem.current.currentInputModule as StandaloneModule;
-			// Requires the current input module to be a StandaloneModule. -1 is the left-mouse
-			// pointer id.
-			this.SetTrigger(module.GetPointerEventData(-1).pointerEnter.GetComponent<TooltipTrigger>());
+			// Requires the current input module to be a StandaloneModule.
+			this.SetTrigger(module.GetPointerEventData(PointerInputModule.kMouseLeftId).pointerEnter.GetComponent<TooltipTrigger>());
 		}
 		else
 		{

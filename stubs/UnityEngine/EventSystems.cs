@@ -41,7 +41,13 @@ namespace UnityEngine.EventSystems
     }
 
 
-    public class StandaloneInputModule : BaseInputModule
+    public abstract class PointerInputModule : BaseInputModule
+    {
+        public const int kMouseLeftId = -1;
+    }
+
+
+    public class StandaloneInputModule : PointerInputModule
     {
         protected PointerEventData GetLastPointerEventData(int id)
         {
