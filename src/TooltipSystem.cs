@@ -119,12 +119,13 @@ public class TooltipSystem : MonoBehaviour {
 				RaycastHit hit;
 				if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit))
 				{
-					SetTrigger(hit.collider.GetComponent<TooltipTrigger>());
-					print(hit.collider.GetComponent<TooltipTrigger>());
+					TooltipTrigger hitTrigger = hit.collider.GetComponent<TooltipTrigger>();
+					SetTrigger(hitTrigger);
+					print(hitTrigger);
 					// Checks whether the button is held, not just pressed, so the camera switch
 					// repeats on every frame the button stays down. A collider with no trigger
 					// leaves the cameras as they are.
-					if (Input.GetMouseButton(0) && hit.collider.GetComponent<TooltipTrigger>() != null)
+					if (Input.GetMouseButton(0) && hitTrigger != null)
 					{
 						// All cameras are switched off first, so at most one is active afterwards.
 						foreach(var camObj in camObjects)
@@ -133,7 +134,7 @@ public class TooltipSystem : MonoBehaviour {
 						}
 						// ToString gives "<name> (TooltipTrigger)", so this leaves the GameObject
 						// name.
-						string objectName = hit.collider.GetComponent<TooltipTrigger>().ToString().Replace(" (TooltipTrigger)", "").Trim();
+						string objectName = hitTrigger.ToString().Replace(" (TooltipTrigger)", "").Trim();
 						print(objectName.ToLower());
 						
 						// The order of camObjects must match these indices. A name that is not
