@@ -18,11 +18,9 @@ namespace Live2D.Cubism.Samples.OriginalWorkflow.Demo
             // The cursor is followed only while the left button is held.
             if (Input.GetMouseButton(0))
             {
-                Vector3 clickPos = Input.mousePosition;
                 // Viewport 0..1 is mapped to -1..1. The left edge gives x -1, the centre 0 and the
                 // right edge 1.
-                clickPos = Camera.main.ScreenToViewportPoint(clickPos) * 2f - Vector3.one;
-                return clickPos;
+                return Camera.main.ScreenToViewportPoint(Input.mousePosition) * 2f - Vector3.one;
             }
 
             // Returns the centre target when the button is up.
