@@ -136,14 +136,15 @@ public class TooltipTests : Scene
         var mars = Trigger<SphereCollider>("Mars", Vector3.zero);
         Input.mousePosition = new Vector3(512, 384, 0);
         Input.SetMouseButton(0, true);
+        int[] activeCameras() => Array.FindAll(new[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9 }, i => cameras[i].activeSelf);
         Step();
-        Assert.Equal(new[] { 5 }, Array.FindAll(new[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9 }, i => cameras[i].activeSelf));
+        Assert.Equal(new[] { 5 }, activeCameras());
 
         // A collider with no trigger in front of the body leaves the cameras as they are.
         var ring = Make<SphereCollider>("Ring");
         ring.transform.position = new Vector3(0, 0, -5);
         Step();
-        Assert.Equal(new[] { 5 }, Array.FindAll(new[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9 }, i => cameras[i].activeSelf));
+        Assert.Equal(new[] { 5 }, activeCameras());
         ring.gameObject.SetActive(false);
 
         // A name the switch doesn't list leaves every camera off.
